@@ -345,8 +345,8 @@ public class playerControl : MonoBehaviour
             isShield = true;
             shieldEffect.SetActive(true);
             col.gameObject.SetActive(false);
-            // Each shield pickup queues its own shieldOff, so an earlier pickup's timer can end a
-            // later shield early.
+            // A new pickup restarts the shield's 5 s.
+            CancelInvoke("shieldOff");
             Invoke("shieldOff", 5f);
         }
         if (col.gameObject.tag == "SlowDown")

@@ -71,6 +71,8 @@ public class RunTests : GameTest
 		Assert.True (Shown ("drops") && Shown ("shieldEffect"));
 		Do ("hit TunnelEnd", "wait 4");
 		Assert.False (Shown ("shieldEffect") || Shown ("drops") || playerControl.isTunnelStart);
+		Do ("hit shield", "wait 3", "hit shield", "wait 3");
+		Assert.True (Shown ("shieldEffect"));
 	}
 
 	[Fact]
