@@ -105,8 +105,8 @@ public class MainMenuScript : MonoBehaviour {
 
 		playmusiconce = true;
 		MenuPanel.SetActive (true);
-		// -1 equals SleepTimeout.NeverSleep, which keeps the screen awake while the menu is open.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen awake while the menu is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// The time scale is reset to normal speed in case the previous scene left the game paused.
 		Time.timeScale = 1f;
 		AudioListener.volume = 1;
