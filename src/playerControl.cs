@@ -111,8 +111,8 @@ public class playerControl : MonoBehaviour
     }
     void Update()
     {
-        coinText1.text = string.Empty + PlayerPrefs.GetInt("TotalCoins").ToString();
-        coinText2.text = string.Empty + PlayerPrefs.GetInt("TotalCoins").ToString();
+        coinText1.text = PlayerPrefs.GetInt("TotalCoins").ToString();
+        coinText2.text = PlayerPrefs.GetInt("TotalCoins").ToString();
         // At 0.015 per frame a full bar lasts about 67 frames, so the power-up length depends on
         // frame rate.
         if (isMagnet)
@@ -246,7 +246,7 @@ public class playerControl : MonoBehaviour
                 {
                     healthCounter++;
                     duck.SetActive(false);
-                    tempObj = (GameObject)col.transform.gameObject;
+                    tempObj = col.transform.gameObject;
                     // Clearing every constraint lets the obstacle's rigidbody be knocked about by
                     // physics.
                     tempObj.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezeAll;
@@ -273,7 +273,7 @@ public class playerControl : MonoBehaviour
                     mainCam.GetComponent<cameraShake>().shakeDuration = 0.35f;
                 }
                 shieldEffect.SetActive(false);
-                tempObj = (GameObject)col.transform.gameObject;
+                tempObj = col.transform.gameObject;
                 tempObj.GetComponent<Rigidbody>().constraints = ~RigidbodyConstraints.FreezeAll;
                
             }
